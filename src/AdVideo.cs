@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdVideo : MonoBehaviour
+{
+
+
+    public void ShowAd()
+    {
+        if (Advertisement.IsReady())
+        {
+            Advertisement.Show("video");
+        }
+    }
+}

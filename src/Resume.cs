@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Resume : MonoBehaviour
+{
+    void Start()
+    {
+        Time.timeScale = 1;
+    }
+}
