@@ -40,6 +40,7 @@ public class GameTests
     public void InterstitialShowsOnTheFirstLoadAndEveryFourthAfter()
     {
         ResetStatic<Ad3sec>("loadCount", 0);
+        Advertisement.isLoaded = true;
         for (int load = 1; load <= 9; load++)
         {
             Create<Ad3sec>("Ad").SendMessage("Start");
