@@ -90,7 +90,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
     }
 
-    public class Transform : Component
+    public class Transform
     {
         public Vector3 position;
         public Quaternion rotation;
